@@ -36,8 +36,8 @@ public class AssetsManager
     private const string darkMove = "./Assets/Tiles/darkMoves.png";
     private const string lightMove = "./Assets/Tiles/lightMoves.png";
     private const string selected = "./Assets/Tiles/select.png";
-    private const string attackLight = "./Assets/Tiles/attackDark.png";
-    private const string attackDark = "./Assets/Tiles/attackLight.png";
+    private const string attackLight = "./Assets/Tiles/attackLight.png";
+    private const string attackDark = "./Assets/Tiles/attackDark.png";
 
     private const string pixelFont = "./Assets/Fonts/4x4-pixel-font.ttf";
 
