@@ -145,13 +145,13 @@ public class AssetsManager
         PieceSprites[color][type] = new Sprite(texture);
     }
 
-    public void LoadBoard(Tiles tiles, string fileName) {
+    public void LoadBoard(Tiles tile, string fileName) {
          Texture texture = new Texture(fileName);
         Sprite sprite = new Sprite(texture);
         
         // Add throws on a duplicate key, unlike the indexer used for pieces and sounds, which
         // replaces the old entry.
-        Sprites.Add(tiles, sprite);
+        Sprites.Add(tile, sprite);
      }
 
     public void LoadCursor(CursorType type, string fileName) {
